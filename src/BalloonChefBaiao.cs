@@ -9,4 +9,7 @@ public class BalloonChefBaiao : MonoBehaviour {
 	public UISprite spriteBackground, spriteBalloonStart;
 	public UIWidget widget;
 
+	public void SetDepthTextAndAnimate(int depth, bool correct) {
+	}
+
 }

@@ -27,6 +27,10 @@ public class Tutorial : MonoBehaviour
 		instance = this;
 	}
 
+	public void Show(int minigameId)
+	{
+	}
+
 	/// <summary>
 	/// Tells the minigame to start, then hides the tutorial once the mask fade completes.
 	/// </summary>

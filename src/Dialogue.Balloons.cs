@@ -1,0 +1,10 @@
+public partial class Dialogue
+{
+	void OpenSpeechBalloon(SpeechPerson person)
+	{
+	}
+
+	void CloseSpeechBalloon(SpeechPerson person)
+	{
+	}
+}

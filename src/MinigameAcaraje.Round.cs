@@ -1,0 +1,12 @@
+using UnityEngine;
+
+public partial class MinigameAcaraje
+{
+	void Load()
+	{
+	}
+
+	void DecrementTime()
+	{
+	}
+}

@@ -1,0 +1,8 @@
+public partial class MinigameBaiaoDeDois
+{
+	int Score
+	{
+		get { return score; }
+		set { score = value; }
+	}
+}

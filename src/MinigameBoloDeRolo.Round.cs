@@ -1,0 +1,20 @@
+using UnityEngine;
+
+public partial class MinigameBoloDeRolo
+{
+	void Load()
+	{
+	}
+
+	void StartGame()
+	{
+	}
+
+	void Cut(int depth)
+	{
+	}
+
+	public void ClickedBackToMenu()
+	{
+	}
+}

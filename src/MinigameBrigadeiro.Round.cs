@@ -1,0 +1,12 @@
+using UnityEngine;
+
+public partial class MinigameBrigadeiro
+{
+	void AvancarEsteira()
+	{
+	}
+
+	void GameOver()
+	{
+	}
+}

@@ -1,0 +1,16 @@
+using UnityEngine;
+
+public partial class MinigameCaribeu
+{
+	void Load()
+	{
+	}
+
+	void StartGame()
+	{
+	}
+
+	void DecrementTimer()
+	{
+	}
+}

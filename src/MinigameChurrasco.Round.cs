@@ -1,0 +1,20 @@
+using UnityEngine;
+
+public partial class MinigameChurrasco
+{
+	void Load()
+	{
+	}
+
+	void StartGame()
+	{
+	}
+
+	void Cut()
+	{
+	}
+
+	public void ClickedBackToMenu()
+	{
+	}
+}

@@ -1,0 +1,16 @@
+using UnityEngine;
+
+public partial class MinigamePaoDeQueijo
+{
+	void AddFirstOrders()
+	{
+	}
+
+	void StopAnimations()
+	{
+	}
+
+	void DecrementTime()
+	{
+	}
+}

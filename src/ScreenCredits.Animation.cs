@@ -1,0 +1,10 @@
+public partial class ScreenCredits
+{
+	void AnimateOpen()
+	{
+	}
+
+	void AnimateHide()
+	{
+	}
+}

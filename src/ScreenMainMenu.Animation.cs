@@ -1,0 +1,10 @@
+public partial class ScreenMainMenu
+{
+	void AnimateOpen()
+	{
+	}
+
+	void AnimateHide()
+	{
+	}
+}

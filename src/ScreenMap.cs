@@ -1,0 +1,16 @@
+using UnityEngine;
+
+public class ScreenMap : MonoBehaviour, IScreen
+{
+	public void Show()
+	{
+	}
+
+	public void Hide()
+	{
+	}
+
+	public void Back()
+	{
+	}
+}
