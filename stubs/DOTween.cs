@@ -91,5 +91,24 @@ namespace DG.Tweening
 		{
 			return DOTween.To(() => widget.alpha, a => widget.alpha = a, endValue, duration);
 		}
+
+		public static Tweener DOLocalMoveX(this Transform transform, float endValue, float duration)
+		{
+			return DOTween.To(() => transform.localPosition.x, transform.SetLocalPositionX, endValue, duration);
+		}
+
+		public static Tweener DOLocalMoveY(this Transform transform, float endValue, float duration)
+		{
+			return DOTween.To(() => transform.localPosition.y, transform.SetLocalPositionY, endValue, duration);
+		}
+
+		public static Tweener DOScale(this Transform transform, Vector3 endValue, float duration)
+		{
+			return DOTween.Add(duration, () =>
+			{
+				Vector3 from = transform.localScale;
+				return t => transform.localScale = from + (endValue - from) * t;
+			});
+		}
 	}
 }

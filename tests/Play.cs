@@ -30,6 +30,22 @@ public class Play
 		return string.Join("\n", Lines.GetRange(from, Lines.Count - from));
 	}
 
+	/// <summary>From the main menu into a minigame (its ScreenManager field's name, e.g.
+	/// "minigameAcaraje"), past its dialogue and tutorial, with its game running.</summary>
+	public T EnterMinigame<T>(string field) where T : MonoBehaviour
+	{
+		Do("wait 5");
+		ScreenManager sm = ScreenManager.Instance;
+		T game = (T)typeof(ScreenManager).GetField(field).GetValue(sm);
+		sm.currentMinigame = (IMinigame)game;
+		sm.gameScreenGameObj.SetActive(true);
+		sm.Show((IScreen)game);
+		Do("wait 3");
+		((IMinigame)game).TutorialEnd();
+		Do("wait 1.5");
+		return game;
+	}
+
 	/// <summary>A new start on the same PlayerPrefs file.</summary>
 	public Play Restart() { return new Play(Prefs); }
 }
