@@ -23,16 +23,29 @@ public static partial class Scene
 		ScreenCredits credits = Obj("ScreenCredits", Root, false).AddComponent<ScreenCredits>();
 		credits.backgroundMask = Sprite("BackgroundMask", credits.transform);
 		credits.content = Obj("Content", credits.transform).transform;
+		Button(credits, "ButtonClose");
+		Button(credits, "ButtonPurple", credits.content);
 		return credits;
 	}
 
 	static ScreenOptions BuildOptions()
 	{
-		return Obj("ScreenOptions", Root, false).AddComponent<ScreenOptions>();
+		ScreenOptions options = Obj("ScreenOptions", Root, false).AddComponent<ScreenOptions>();
+		options.labelTitle = Label("Title", options.transform);
+		options.labelMusic = Label("Label", Button(options, "ButtonMusic").transform);
+		options.labelSound = Label("Label", Button(options, "ButtonSound").transform);
+		options.labelLanguage = Label("Label", Button(options, "ButtonLanguage").transform);
+		Button(options, "ButtonClose");
+		return options;
 	}
 
 	static void BuildPopup()
 	{
-		Obj("ScreenPopup", Root).AddComponent<ScreenPopup>();
+		ScreenPopup popup = Obj("ScreenPopup", Root).AddComponent<ScreenPopup>();
+		popup.content = Obj("Content", popup.transform, false);
+		popup.labelTitle = Label("Title", popup.content.transform);
+		popup.labelMessage = Label("Message", popup.content.transform);
+		Button(popup, "ButtonYes", popup.content.transform);
+		Button(popup, "ButtonNo", popup.content.transform);
 	}
 }

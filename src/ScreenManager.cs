@@ -91,7 +91,7 @@ public class ScreenManager : MonoBehaviour {
 	private void Awake ()
 	{
 		Application.targetFrameRate = 60;
-		Animating = false;
+		qtyAnimations = 0;
 
 		Debug.Log ("LANGUAGE:" + Application.systemLanguage);
 
