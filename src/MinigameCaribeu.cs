@@ -49,6 +49,7 @@ public partial class MinigameCaribeu : MonoBehaviour, IMinigame, IScreen
     private bool initialized;
     
     private int time;
+    private int timeTotal = 60;
     private bool canPause;
     
 	void Initialize()
