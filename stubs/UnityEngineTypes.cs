@@ -51,6 +51,8 @@ namespace UnityEngine
 	public static class Mathf
 	{
 		public static float Abs(float f) { return Math.Abs(f); }
+		public static float Clamp(float value, float min, float max) { return Math.Max(min, Math.Min(max, value)); }
+		public static float Clamp01(float value) { return Clamp(value, 0, 1); }
 	}
 
 	public static class Random
