@@ -3,6 +3,10 @@ public partial class MinigameBaiaoDeDois
 	int Score
 	{
 		get { return score; }
-		set { score = value; }
+		set
+		{
+			score = value;
+			labelScore.text = score.ToString();
+		}
 	}
 }

@@ -186,6 +186,26 @@ public class ScreenManager : MonoBehaviour {
 		Show (screenMainMenu);
 	}
 	
+	/// <summary>
+	/// minigameId is 1-based, in the order of the minigame fields above. The loading overlay
+	/// covers the change from the recipe to the minigame.
+	/// </summary>
+	public void StartMinigame (int minigameId)
+	{
+		Animating = true;
+		MonoBehaviour[] minigames = { minigameAcaraje, minigameBrigadeiro, minigameBaiaoDeDois, minigameBauru, minigameBoloDeRolo, minigameCaribeu, minigameChurrasco, minigamePaoDeQueijo, minigameTucunare };
+
+		widgetLoadingMap.DOFade (1, 0.5f).OnComplete (() => {
+			Hide ();
+			currentMinigame = (IMinigame)minigames[minigameId - 1];
+			colliderMinigames.SetActive (true);
+			gameScreenGameObj.SetActive (true);
+			SoundManager.Play (AudioFiles.Instance.musicMinigames, true);
+			Show ((IScreen)currentMinigame);
+			widgetLoadingMap.DOFade (0, 0.5f).OnComplete (() => Animating = false);
+		});
+	}
+	
 	private IEnumerator CheckScreens ()
 	{
 		yield return new WaitForEndOfFrame();

@@ -2,19 +2,43 @@ using UnityEngine;
 
 public class ScreenMissionComplete : MonoBehaviour, IScreen
 {
+	public UILabel labelDish, labelScore, labelHighscore, labelNewRecord;
+
+	/// <summary>
+	/// The new-record mark shows only when this score is the new record.
+	/// </summary>
 	public void Set(int minigameId, int score, int highscore, bool hasScoreBefore, bool hasNewHighscore)
 	{
+		labelDish.text = Localization.Get("Dish" + minigameId);
+		labelScore.text = string.Format(Localization.Get("Score"), score);
+		labelHighscore.text = string.Format(Localization.Get("Record"), highscore);
+		labelNewRecord.text = Localization.Get("NewRecord");
+		labelNewRecord.gameObject.SetActive(hasNewHighscore);
 	}
 
 	public void Show()
 	{
+		gameObject.SetActive(true);
 	}
 
 	public void Hide()
 	{
+		gameObject.SetActive(false);
 	}
 
 	public void Back()
 	{
+		ButtonMap();
+	}
+
+	public void ButtonRetry()
+	{
+		ScreenManager.Instance.Hide(this);
+		ScreenManager.Instance.currentMinigame.Restart();
+	}
+
+	public void ButtonMap()
+	{
+		ScreenManager.Instance.screenMap.ShowFromMinigame(this);
 	}
 }

@@ -27,8 +27,18 @@ public class Tutorial : MonoBehaviour
 		instance = this;
 	}
 
+	/// <summary>
+	/// The minigame's title and how-to fade in with the mask.
+	/// </summary>
 	public void Show(int minigameId)
 	{
+		skiped = false;
+		labelTitle.text = Localization.Get("Dish" + minigameId);
+		labelHowToPlay.text = Localization.Get("HowToPlay" + minigameId);
+		content.SetActive(true);
+		spriteBlackMask.DOFade(1f, 0.5f).SetId("FadeIn");
+		labelTitle.DOFade(1f, 0.5f).SetId("FadeIn");
+		labelHowToPlay.DOFade(1f, 0.5f).SetId("FadeIn");
 	}
 
 	/// <summary>

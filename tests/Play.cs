@@ -31,18 +31,15 @@ public class Play
 	}
 
 	/// <summary>From the main menu into a minigame (its ScreenManager field's name, e.g.
-	/// "minigameAcaraje"), past its dialogue and tutorial, with its game running.</summary>
+	/// "minigameAcaraje"), as a user: Play, the dish's pin, the recipe's Play, Skip All on the
+	/// dialogue when it shows and skip on the tutorial; returns with its game running.</summary>
 	public T EnterMinigame<T>(string field) where T : MonoBehaviour
 	{
-		Do("wait 5");
-		ScreenManager sm = ScreenManager.Instance;
-		T game = (T)typeof(ScreenManager).GetField(field).GetValue(sm);
-		sm.currentMinigame = (IMinigame)game;
-		sm.gameScreenGameObj.SetActive(true);
-		sm.Show((IScreen)game);
-		Do("wait 3");
-		((IMinigame)game).TutorialEnd();
-		Do("wait 1.5");
+		Do("wait 6", "tap ButtonPlay", "wait 1");
+		T game = (T)typeof(ScreenManager).GetField(field).GetValue(ScreenManager.Instance);
+		Do("tap Pin" + typeof(T).GetField("minigameId").GetValue(game), "tap ScreenRecipe/ButtonPlay", "wait 3.5");
+		if (Commands.Find("Dialogue/Content").activeSelf) Do("tap ButtonSkipAll");
+		Do("tap ButtonSkipTutorial", "wait 2.2");
 		return game;
 	}
 
