@@ -32,4 +32,12 @@ public class ItemAcaraje : MonoBehaviour
         //ENABLE THE GAMEOBJECT
         gameObject.SetActive(true);
     }
+
+    /// <summary>
+    /// A tap on the item tells the minigame it was found
+    /// </summary>
+    void OnClick()
+    {
+        ScreenManager.Instance.minigameAcaraje.ItemFound(this);
+    }
 }

@@ -50,8 +50,8 @@ public partial class MinigameAcaraje : MonoBehaviour, IMinigame, IScreen
     
     int score;
     /// <summary>
-    /// 999 is the "never completed" sentinel; lower scores are better here, so any real result
-    /// replaces it.
+    /// 999 is the "never completed" sentinel; more time left is better here, so GameComplete
+    /// lets any real result replace it.
     /// </summary>
     int highscore = 999;
 
@@ -199,7 +199,8 @@ public partial class MinigameAcaraje : MonoBehaviour, IMinigame, IScreen
     }
 
     /// <summary>
-    /// A lower remaining time counts as better, so a new record needs score &lt; highscore.
+    /// More remaining time counts as better, so a new record needs score &gt; highscore, or no
+    /// record yet.
     /// </summary>
     void GameComplete()
     {
@@ -209,7 +210,7 @@ public partial class MinigameAcaraje : MonoBehaviour, IMinigame, IScreen
         bool hasScoreBefore = highscore < 999;
         bool hasNewHighscore = false;
 
-        if (score < highscore)
+        if (score > highscore || !hasScoreBefore)
         {
             hasNewHighscore = true;
             
