@@ -128,6 +128,8 @@ public partial class MinigameBrigadeiro : MonoBehaviour, IMinigame, IScreen
 	
 	void Load()
 	{
+		DOTween.Kill("TimeBar", false);
+		DOTween.Kill("Esteira", false);
 		currentTimeToPut = startTimeToPut; 
 		// Only entries from indexRecycle onward are still spawned; earlier ones were recycled as
 		// they left the belt, so recycling them again would return the same pooled object twice.
