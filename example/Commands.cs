@@ -87,6 +87,13 @@ public static class Commands
 		Engine.Print("no such objects");
 	}
 
+	/// <summary>A widget's alpha times its parents', as the UI library draws it.</summary>
+	static float Alpha(Transform t)
+	{
+		UIWidget widget = t.GetComponent<UIWidget>();
+		return (widget == null ? 1 : widget.alpha) * (t.parent == null ? 1 : Alpha(t.parent));
+	}
+
 	/// <summary>The open screens, each active label's text and each active button.</summary>
 	public static void Show()
 	{
@@ -96,7 +103,7 @@ public static class Commands
 		foreach (GameObject go in Engine.Objects.Where(g => g.activeInHierarchy).OrderBy(Path, StringComparer.Ordinal))
 		{
 			UILabel label = go.GetComponent<UILabel>();
-			if (label != null && label.enabled && label.alpha > 0 && label.text != string.Empty)
+			if (label != null && label.enabled && Alpha(go.transform) > 0 && label.text != string.Empty)
 				Engine.Print("label " + Path(go) + ": " + label.text.Replace("\n", " "));
 			UIButton button = go.GetComponent<UIButton>();
 			if (button != null)

@@ -234,7 +234,7 @@ public class ScreenManager : MonoBehaviour {
 			Hide (openScreens[0]);
 		}
 		
-		openScreens.Add (currentScreen);
+		openScreens.Add (currentScreen = screen);
 	}
 	
 	/// <summary>
