@@ -322,10 +322,55 @@ public partial class MinigamePaoDeQueijo : MonoBehaviour, IMinigame, IScreen
 	
 	public void ButtonBake()
 	{
+		// The oven holds one tray: the next goes in once the last is delivered.
+		if(delivering || indexBaking >= 0)
+			return;
+
+		AddScore(qtyPaesDeQueijo[indexPreparing] == orders[0] ? pointsRightWeight : pointsWrongWeight);
+
+		// The prepared tray goes into the oven (850), the empty one there moves on to 1270 and the
+		// one at 1270 comes up to be prepared at 430.
+		int indexNext = 3 - indexPreparing - indexLast;
+		trays[indexPreparing].DOLocalMoveX(850, 0.3f).SetId("Trays");
+		trays[indexLast].DOLocalMoveX(1270, 0.3f).SetId("Trays");
+		trays[indexNext].DOLocalMoveX(430, 0.3f).SetId("Trays");
+		indexBaking = indexLast = indexPreparing;
+		indexPreparing = indexNext;
+		currentSpawnPos = initialPos;
+		labelGrams.text = "0g";
+		buttonAdvance.isEnabled = false;
+
+		// The game's first tray lights the oven; a delivery turns it off until the next tray.
+		if(temperature == 1f)
+			StartFirstBake();
+		else
+			StartBake();
+
+		// Each tray bakes hotter than the last; temperature 1 fills a quarter of the thermometer.
+		temperature += temperatureIncrease;
+		spriteTemperature.fillAmount = temperature / 4f;
 	}
 	
 	public void ButtonDeliver()
 	{	
+		if(delivering || indexBaking < 0)
+			return;
+
+		StopAllCoroutines();
+		delivering = true;
+		AddScore(Mathf.Abs(progressBake - progressPerfect) <= bakeAmount ? pointsRightBake : pointsWrongBake);
+
+		// The first order is done: the others move up and a new one comes last.
+		RecycleOrder(labelsOrder[0].transform);
+		labelsOrder.RemoveAt(0);
+		orders.RemoveAt(0);
+		for(int i = 0; i < labelsOrder.Count; i++)
+			labelsOrder[i].transform.localPosition = ordersPositions[i];
+		AddOrder(labelsOrder.Count);
+
+		int index = indexBaking;
+		indexBaking = -1;
+		trays[index].DOLocalMoveX(1920, 0.5f).SetId("Trays").OnComplete(() => EndDeliver(trays[index], index));
 	}
 	
 	void EndDeliver(Transform trayDeliver, int index)
