@@ -197,7 +197,6 @@ namespace UnityEngine
 		internal float resumeAt;
 		internal bool endOfFrame, done;
 		internal int frame;
-		internal Coroutine waitFor;
 	}
 
 	public class MonoBehaviour : Behaviour
@@ -394,7 +393,6 @@ namespace UnityEngine
 			object y = c.routine.Current;
 			c.endOfFrame = y is WaitForEndOfFrame;
 			c.resumeAt = y is WaitForSeconds w ? Time.time + w.seconds : 0;
-			c.waitFor = y as Coroutine;
 			c.frame = Time.frameCount;
 		}
 
@@ -433,7 +431,7 @@ namespace UnityEngine
 				Call(i.owner, i.method, null);
 			}
 			foreach (Coroutine c in coroutines.ToArray())
-				if (!c.done && !c.endOfFrame && c.frame < Time.frameCount && c.resumeAt <= Time.time && (c.waitFor == null || c.waitFor.done)) Step(c);
+				if (!c.done && !c.endOfFrame && c.frame < Time.frameCount && c.resumeAt <= Time.time) Step(c);
 			if (OnFrame != null) OnFrame();
 			foreach (Coroutine c in coroutines.ToArray()) if (!c.done && c.endOfFrame) Step(c);
 			Input.EndFrame();
