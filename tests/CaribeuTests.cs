@@ -1,20 +1,11 @@
 using System;
-using System.IO;
 using System.Linq;
 using UnityEngine;
 using Xunit;
 
 public class CaribeuTests
 {
-	Play play;
-
-	// One who has passed before: the tutorial follows at once, without the chef's dialogue.
-	public CaribeuTests()
-	{
-		string prefs = Path.GetTempFileName();
-		File.WriteAllText(prefs, "HighscoreCaribeu=350\n");
-		play = new Play(prefs);
-	}
+	Play play = new Play();
 
 	// The drag that lays the ingredient of that id at that place on the plate.
 	string Drag(MinigameCaribeu game, int id, Vector2 place)

@@ -1,18 +1,13 @@
-using System.IO;
 using UnityEngine;
 using Xunit;
 
 public class ChurrascoTests
 {
-	Play play;
+	Play play = new Play();
 	MinigameChurrasco game;
 
-	// One who has reached the goal before (400): the tutorial follows at once, without the dialogue.
 	public ChurrascoTests()
 	{
-		string prefs = Path.GetTempFileName();
-		File.WriteAllText(prefs, "HighscoreChurrasco=400\n");
-		play = new Play(prefs);
 		game = play.EnterMinigame<MinigameChurrasco>("minigameChurrasco");
 	}
 
