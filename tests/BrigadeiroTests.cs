@@ -1,4 +1,3 @@
-using System.IO;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -8,12 +7,9 @@ public class BrigadeiroTests
 	Play play;
 	MinigameBrigadeiro game;
 
-	// One who has reached the goal before (50): the tutorial follows at once, without the dialogue.
 	public BrigadeiroTests()
 	{
-		string prefs = Path.GetTempFileName();
-		File.WriteAllText(prefs, "HighscoreBrigadeiro=50\n");
-		play = new Play(prefs);
+		play = new Play();
 		game = play.EnterMinigame<MinigameBrigadeiro>("minigameBrigadeiro");
 	}
 
@@ -34,12 +30,11 @@ public class BrigadeiroTests
 		Assert.Equal(4, game.esteira.Cast<Transform>().Count());
 		play.Do("tap ButtonPause", "wait 3");
 		Assert.DoesNotContain("Mission", Screens());
-		game.ClickedContinue();
-		play.Do("wait 0.5");
+		play.Do("tap ScreenPause/ButtonContinue", "wait 0.5");
 		Assert.Contains("ScreenMissionComplete", Screens());
 		Assert.Contains("LabelScore: 51", play.Do("show"));
 		Assert.Equal(51, PlayerPrefs.GetInt("HighscoreBrigadeiro"));
-		game.Restart();
+		play.Do("tap ButtonRetry");
 		Assert.Equal(3, game.esteira.Cast<Transform>().Count());
 	}
 
