@@ -1,19 +1,14 @@
-using System.IO;
 using System.Linq;
 using UnityEngine;
 using Xunit;
 
 public class BauruTests
 {
-	Play play;
+	Play play = new Play();
 	MinigameBauru game;
 
-	// A player who passed before goes straight to the tutorial.
 	public BauruTests()
 	{
-		string prefs = Path.GetTempFileName();
-		File.WriteAllText(prefs, "HighscoreBauru=800\n");
-		play = new Play(prefs);
 		game = play.EnterMinigame<MinigameBauru>("minigameBauru");
 	}
 

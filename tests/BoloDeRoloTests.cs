@@ -9,8 +9,6 @@ public class BoloDeRoloTests
 
 	public BoloDeRoloTests()
 	{
-		// A returning player: the chef's dialogue is skipped.
-		PlayerPrefs.SetInt("HighscoreBoloDeRolo", 750);
 		game = play.EnterMinigame<MinigameBoloDeRolo>("minigameBoloDeRolo");
 	}
 
@@ -40,7 +38,7 @@ public class BoloDeRoloTests
 
 		play.Do("tap ButtonPause", "mouse 900 300 down", "mouse 900 300 up");
 		Assert.Equal("10", game.labelRemainingCuts.text);
-		game.ClickedContinue();
+		play.Do("tap ScreenPause/ButtonContinue");
 
 		Assert.Equal(-10, CutAt(10 + 20 * ((Asked() + 1) % 3)));
 		for (int i = 0; i < 9; i++)
