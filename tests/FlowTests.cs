@@ -20,16 +20,19 @@ public class FlowTests
 	public void FromTheMapThroughTheRecipeIntoBaiaoDeDois()
 	{
 		Play play = new Play();
-		play.Do("wait 5", "tap ButtonPlay", "wait 1", "tap Pin3");
+		play.Do("wait 5", "tap ButtonPlay", "wait 1");
+		Assert.Contains("screens: ScreenMap\n", play.Do("tap Pin3", "tap ScreenRecipe/ButtonBack", "show", "tap Pin3"));
 		Assert.Contains("label UI/ScreenRecipe/Nome: Baião de Dois", play.Do("show"));
 		string flipped = play.Do("tap ButtonNext", "show");
 		Assert.Contains("sound flip-page", flipped);
 		Assert.Contains("Nome: Bauru", flipped);
 		Assert.Contains("Nome: Baião de Dois", play.Do("tap ButtonPrevious", "show"));
-		string opened = play.Do("tap ScreenRecipe/ButtonPlay", "wait 3.2", "show");
+		string opened = play.Do("tap ScreenRecipe/ButtonPlay", "wait 3.7", "show");
 		Assert.Contains("sound music minigames", opened);
 		Assert.Contains("screens: MinigameBaiaoDeDois", opened);
-		Assert.Contains("TextChef: Welcome to Ceará!", play.Do("tap ButtonSkip", "show"));
+		Assert.Contains("TextChef: W", opened);
+		Assert.DoesNotContain("dois.", opened);
+		Assert.Contains("TextChef: Welcome to Ceará! Let's cook baião de dois.", play.Do("tap ButtonSkip", "show"));
 		Assert.Contains("TextPlayer: What goes in the pan?", play.Do("tap ButtonSkip", "wait 1", "show"));
 		Assert.Contains("Title: Baião de Dois", play.Do("tap ButtonSkipAll", "wait 0.6", "show"));
 		Assert.Contains("sound throw", play.Do("tap ButtonSkipTutorial", "wait 2.5"));
@@ -40,7 +43,9 @@ public class FlowTests
 	{
 		Play play = new Play();
 		play.EnterMinigame<MinigameBaiaoDeDois>("minigameBaiaoDeDois");
-		Assert.Contains("Score: 1", play.Do("trigger Pan " + Thrown(play, true), "show"));
+		string scored = play.Do("show", "trigger Pan " + Thrown(play, true), "show");
+		Assert.Contains("Text: Catch this one!", scored);
+		Assert.Contains("Score: 1", scored);
 		string failed = play.Do("trigger Pan " + Thrown(play, false), "show");
 		Assert.Contains("screens: MinigameBaiaoDeDois, ScreenMissionFail", failed);
 		Assert.Contains("ScreenMissionFail/Score: Score: 1", failed);
@@ -60,10 +65,12 @@ public class FlowTests
 		Assert.Contains("screens: MinigameBaiaoDeDois, ScreenPause", play.Do("key Escape", "show"));
 		Assert.DoesNotContain("sound throw", play.Do("wait 3"));
 		Assert.Contains("sound throw", play.Do("tap ButtonContinue", "wait 2"));
+		Assert.Contains("sound throw", play.Do("key Escape", "tap ButtonRestart", "wait 2"));
 		string map = play.Do("key Escape", "tap ScreenPause/ButtonMap", "show");
 		Assert.Contains("sound music menu", map);
 		Assert.Contains("screens: ScreenMap\n", map);
 		Assert.Equal(1, Time.timeScale);
+		Assert.Contains("screens: ScreenMainMenu", play.Do("tap ScreenMap/ButtonBack", "wait 1", "show"));
 	}
 
 	[Fact]
