@@ -53,6 +53,7 @@ public static class Commands
 	{
 		GameObject go = Find(name);
 		if (go == null) { Engine.Print("no object " + name); return; }
+		if (!go.activeInHierarchy) { Engine.Print(name + " is not on screen"); return; }
 		action(go);
 		Engine.Frame();
 	}

@@ -11,8 +11,7 @@ public class StartTests
 		play.Do("wait 1");
 		Assert.Equal("screens: ", play.Do("key Escape", "show").Split('\n')[0]);
 		string shown = play.Do("wait 4", "show");
-		string all = string.Join("\n", play.Lines);
-		Assert.True(all.IndexOf("scene 1 loaded") < all.IndexOf("sound music menu volume 1"));
+		Assert.Matches("(?s)scene 1 loaded.*sound music menu volume 1", string.Join("\n", play.Lines));
 		Assert.Contains("screens: ScreenMainMenu", shown);
 	}
 
