@@ -36,11 +36,11 @@ public static class Commands
 		for (int i = 0; i < Math.Round(seconds * 60) && !Application.hasQuit; i++) Engine.Frame();
 	}
 
-	/// <summary>The object of that name, or whose path ends with it; an active one first.</summary>
+	/// <summary>The active object of that name, or whose path ends with it: no touch or contact
+	/// reaches one that is not on screen.</summary>
 	public static GameObject Find(string name)
 	{
-		return Engine.Objects.Where(go => go.name == name || Path(go).EndsWith("/" + name))
-			.OrderBy(go => go.activeInHierarchy ? 0 : 1).FirstOrDefault();
+		return Engine.Objects.FirstOrDefault(go => go.activeInHierarchy && (go.name == name || Path(go).EndsWith("/" + name)));
 	}
 
 	public static string Path(GameObject go)
@@ -52,10 +52,20 @@ public static class Commands
 	static void Act(string name, Action<GameObject> action)
 	{
 		GameObject go = Find(name);
-		if (go == null) { Engine.Print("no object " + name); return; }
-		if (!go.activeInHierarchy) { Engine.Print(name + " is not on screen"); return; }
+		if (go == null) { Engine.Print(name + " is not on screen"); return; }
+		if (Covered(go.transform)) { Engine.Print(name + " is covered"); return; }
 		action(go);
 		Engine.Frame();
+	}
+
+	/// <summary>What covers the object from a touch: a screen opened over its own, or the collider
+	/// that covers the minigames while the dialogue, tutorial or loading shows.</summary>
+	static bool Covered(Transform t)
+	{
+		ScreenManager sm = ScreenManager.Instance;
+		if (t == null || sm == null) return false;
+		if (sm.openScreens.Take(sm.openScreens.Count - 1).Any(s => ((Component)s).transform == t)) return true;
+		return (t == sm.gameScreenGameObj.transform && sm.colliderMinigames.activeSelf) || Covered(t.parent);
 	}
 
 	/// <summary>A touch: press, then a drag by delta or a click, then release. A disabled button
@@ -88,6 +98,12 @@ public static class Commands
 		Engine.Print("no such objects");
 	}
 
+	/// <summary>The object and all under it, in the tree's order.</summary>
+	static IEnumerable<GameObject> Tree(GameObject go)
+	{
+		return new[] { go }.Concat(go.transform.Cast<Transform>().SelectMany(t => Tree(t.gameObject)));
+	}
+
 	/// <summary>A widget's alpha times its parents', as the UI library draws it.</summary>
 	static float Alpha(Transform t)
 	{
@@ -95,17 +111,21 @@ public static class Commands
 		return (widget == null ? 1 : widget.alpha) * (t.parent == null ? 1 : Alpha(t.parent));
 	}
 
-	/// <summary>The open screens, each active label's text and each active button.</summary>
+	/// <summary>The open screens, each active label's text, each sprite whose art the code set and
+	/// each active button.</summary>
 	public static void Show()
 	{
 		ScreenManager manager = ScreenManager.Instance;
 		List<string> screens = manager == null ? new List<string>() : manager.openScreens.Select(s => ((Component)s).name).ToList();
 		Engine.Print("screens: " + string.Join(", ", screens));
-		foreach (GameObject go in Engine.Objects.Where(g => g.activeInHierarchy).OrderBy(Path, StringComparer.Ordinal))
+		foreach (GameObject go in Engine.Objects.Where(g => g.transform.parent == null).SelectMany(Tree).Where(g => g.activeInHierarchy))
 		{
 			UILabel label = go.GetComponent<UILabel>();
 			if (label != null && label.enabled && Alpha(go.transform) > 0 && label.text != string.Empty)
 				Engine.Print("label " + Path(go) + ": " + label.text.Replace("\n", " "));
+			UISprite sprite = go.GetComponent<UISprite>();
+			if (sprite != null && sprite.enabled && Alpha(go.transform) > 0 && sprite.spriteName != go.name)
+				Engine.Print("sprite " + Path(go) + ": " + sprite.spriteName);
 			UIButton button = go.GetComponent<UIButton>();
 			if (button != null)
 				Engine.Print("button " + Path(go) + (button.isEnabled ? "" : " (disabled)"));

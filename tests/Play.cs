@@ -38,7 +38,7 @@ public class Play
 		Do("wait 6", "tap ButtonPlay", "wait 1");
 		T game = (T)typeof(ScreenManager).GetField(field).GetValue(ScreenManager.Instance);
 		Do("tap Pin" + typeof(T).GetField("minigameId").GetValue(game), "tap ScreenRecipe/ButtonPlay", "wait 3.5");
-		if (Commands.Find("Dialogue/Content").activeSelf) Do("tap ButtonSkipAll");
+		if (Commands.Find("ButtonSkipAll") != null) Do("tap ButtonSkipAll");
 		Do("tap ButtonSkipTutorial", "wait 2.2");
 		return game;
 	}
