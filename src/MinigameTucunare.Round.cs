@@ -80,7 +80,7 @@ public partial class MinigameTucunare
 
 	/// <summary>
 	/// Holding lowers the hook and letting go raises it; with a fish on it the hook sinks fast and
-	/// rises slowly, and reeling strains the line.
+	/// rises slowly, and holding against the fish strains the line.
 	/// </summary>
 	void Update() {
 		if(!playing || gameOver) {
@@ -92,7 +92,7 @@ public partial class MinigameTucunare
 		float frames = Time.deltaTime * 60f;
 		hook.SetLocalPositionY(Mathf.Clamp(hook.localPosition.y + movePosition * speed * frames, rangeSpawnY[0], hookTop));
 
-		float strain = temPeixeFisgado && !holding ? increaseLineBreak : -decreaseLineBreak;
+		float strain = temPeixeFisgado && holding ? increaseLineBreak : -decreaseLineBreak;
 		valueLineBreak = Mathf.Clamp01(valueLineBreak + strain * frames);
 		spriteRodLine.color = new Color(1f, 1f - valueLineBreak, 1f - valueLineBreak);
 

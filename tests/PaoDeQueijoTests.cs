@@ -1,21 +1,13 @@
-using System.IO;
 using System.Linq;
 using UnityEngine;
 using Xunit;
 
 public class PaoDeQueijoTests
 {
-	Play play;
+	Play play = new Play();
 	MinigamePaoDeQueijo game;
 
-	// One who has passed before: the tutorial follows at once, without the chef's dialogue.
-	public PaoDeQueijoTests()
-	{
-		string prefs = Path.GetTempFileName();
-		File.WriteAllText(prefs, "HighscorePaoDeQueijo=650\n");
-		play = new Play(prefs);
-		game = play.EnterMinigame<MinigamePaoDeQueijo>("minigamePaoDeQueijo");
-	}
+	public PaoDeQueijoTests() { game = play.EnterMinigame<MinigamePaoDeQueijo>("minigamePaoDeQueijo"); }
 
 	UILabel First()
 	{

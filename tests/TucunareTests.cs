@@ -9,41 +9,39 @@ public class TucunareTests
 
 	public TucunareTests() { game = play.EnterMinigame<MinigameTucunare>("minigameTucunare"); }
 
-	/// <summary>Hooks the fish of that name just under the top and reels it up.</summary>
-	void Catch(string fish)
+	/// <summary>Hooks a swimming fish of that name just under the top and reels it up.</summary>
+	string Catch(string fish)
 	{
-		play.Do("mouse 900 500 down", "trigger Hook " + fish, "mouse 900 500 up", "wait 0.5");
+		while (!Commands.Find(fish).activeInHierarchy) play.Do("wait 0.2");
+		return play.Do("mouse 900 500 down", "trigger Hook " + fish, "mouse 900 500 up", "wait 0.2", "show");
 	}
 
 	[Fact]
-	public void ReelingUpATucunareScoresAndAnotherFishCosts()
+	public void TucunaresReeledUpScoreOtherFishCostAndTimeUpCompletes()
 	{
-		string other = game.fishesParent.Cast<Transform>().First(f => f.name != "Fish 0").name;
-		Catch("Fish 0");
-		Assert.Equal("100", game.labelScore.text);
-		Catch(other);
-		Assert.Equal("90", game.labelScore.text);
+		Transform other = game.fishesParent.Cast<Transform>().First(f => f.name != "Fish 0");
+		float x = other.position.x, top = game.hook.localPosition.y;
+		play.Do("mouse 900 500 down", "wait 0.5");
+		Assert.True(game.hook.localPosition.y < top && other.position.x > x);
+		play.Do("mouse 900 500 up", "wait 0.5");
+		Assert.Equal(top, game.hook.localPosition.y);
+		Assert.Contains("LabelPoints: -10", Catch(other.name));
+		for (int score = 90; score <= 690; score += 100)
+			Assert.Contains("LabelScore: " + score, Catch("Fish 0"));
+		Assert.Contains("ScreenMissionComplete", play.Do("wait 45", "show").Split('\n')[0]);
+	}
+
+	[Fact]
+	public void AFishHeldAgainstBreaksFreeAndPauseFreezesTheFishAndTheClock()
+	{
+		play.Do("mouse 900 500 down", "trigger Hook Fish 0", "wait 2.5", "mouse 900 500 up");
 		Assert.Empty(game.fishPositionHook.Cast<Transform>());
-	}
-
-	[Fact]
-	public void AFishReeledTooLongBreaksFree()
-	{
-		play.Do("mouse 900 500 down", "wait 2", "trigger Hook Fish 0", "mouse 900 500 up", "wait 3");
-		Assert.Equal("0", game.labelScore.text);
-		Assert.Empty(game.fishPositionHook.Cast<Transform>());
-	}
-
-	[Fact]
-	public void PauseFreezesTheClockAndTheFishAndTimeUpFails()
-	{
-		Transform fish = game.fishesParent.Cast<Transform>().First();
+		Transform fish = Commands.Find("Fish 0").transform;
 		string shown = play.Do("key Escape", "show");
-		float x = fish.localPosition.x;
+		float x = fish.position.x;
 		Assert.Equal(shown, play.Do("wait 2", "show"));
-		Assert.Equal(x, fish.localPosition.x);
-		Time.timeScale = 1;
-		play.Do("wait 45");
-		Assert.Contains(ScreenManager.Instance.screenMissionFail, ScreenManager.Instance.openScreens);
+		Assert.Equal(x, fish.position.x);
+		play.Do("tap ScreenPause/ButtonContinue");
+		Assert.Contains("ScreenMissionFail", play.Do("wait 45", "show").Split('\n')[0]);
 	}
 }
