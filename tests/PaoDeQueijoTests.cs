@@ -60,7 +60,7 @@ public class PaoDeQueijoTests
 		float progress = game.progressBake;
 		Assert.Equal(paused, play.Do("wait 2", "show"));
 		Assert.Equal(progress, game.progressBake);
-		game.ClickedContinue();
+		play.Do("tap ScreenPause/ButtonContinue");
 		Assert.Contains("LabelScore: 40", Deliver(0));
 		Assert.NotSame(first, First());
 		play.Do("wait 0.5");

@@ -12,7 +12,7 @@ public class TucunareTests
 	/// <summary>Hooks a swimming fish of that name just under the top and reels it up.</summary>
 	string Catch(string fish)
 	{
-		while (!Commands.Find(fish).activeInHierarchy) play.Do("wait 0.2");
+		while (Commands.Find(fish) == null) play.Do("wait 0.2");
 		return play.Do("mouse 900 500 down", "trigger Hook " + fish, "mouse 900 500 up", "wait 0.2", "show");
 	}
 
