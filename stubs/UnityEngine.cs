@@ -171,10 +171,7 @@ namespace UnityEngine
 			foreach (Transform child in transform.children.ToArray()) child.gameObject.DestroyTree();
 			transform.parent = null;
 			Engine.objects.Remove(this);
-			destroyed = true;
 		}
-
-		internal bool destroyed;
 	}
 
 	public class Component : Object
