@@ -68,12 +68,14 @@ public static class Commands
 		return (t == sm.gameScreenGameObj.transform && sm.colliderMinigames.activeSelf) || Covered(t.parent);
 	}
 
-	/// <summary>A touch: press, then a drag by delta or a click, then release. A disabled button
-	/// takes no touch.</summary>
+	/// <summary>A touch: press, then a drag by delta or a click, then release. A disabled button,
+	/// or an object whose collider is disabled, takes no touch.</summary>
 	static void Touch(GameObject go, Vector2 delta, bool drag)
 	{
 		UIButton button = go.GetComponent<UIButton>();
 		if (button != null && !button.isEnabled) { Engine.Print(go.name + " is disabled"); return; }
+		Collider collider = go.GetComponent<Collider>();
+		if (collider != null && !collider.enabled) { Engine.Print(go.name + " takes no touch"); return; }
 		UICamera.currentTouch = new UICamera.MouseOrTouch { totalDelta = delta };
 		go.SendMessage("OnPress", true);
 		if (drag)

@@ -29,7 +29,9 @@ public static partial class Scene
 		game.spriteHookAnimate = Obj("SpriteHookAnimate", game.hook);
 		game.fishPositionHook = Obj("FishPosition", game.hook).transform;
 		game.fishesParent = Obj("Fishes", t).transform;
-		Obj("TriggerRecycleFishes", t).AddComponent<TriggerRecycleFishes>().transform.localPosition = At(1100, 0);
+		GameObject recycle = Obj("TriggerRecycleFishes", t);
+		recycle.AddComponent<BoxCollider>();
+		recycle.AddComponent<TriggerRecycleFishes>().transform.localPosition = At(1100, 0);
 
 		string[] kinds = { "Tucunare", "Piranha", "Pacu", "Lambari" };
 		game.fishes = new Transform[kinds.Length];

@@ -4,6 +4,7 @@ public partial class MinigameAcaraje
 {
 	void Load()
 	{
+		CancelInvoke("StartTimer");
 		CancelInvoke("DecrementTime");
 		CancelInvoke("DecrementPenalty");
 		ClosePenalty();

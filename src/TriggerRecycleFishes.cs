@@ -1,8 +1,14 @@
 using UnityEngine;
 
 /// <summary>
-/// Empty marker component.
+/// Past the edge where the fish swim out: a fish that enters goes back to its pool.
 /// </summary>
 public class TriggerRecycleFishes : MonoBehaviour {
 	
+	void OnTriggerEnter(Collider col) {
+		// Only colliders whose name starts with 'F' count as fish.
+		if (col.name[0] == 'F') {
+			col.transform.Recycle();
+		}
+	}
 }

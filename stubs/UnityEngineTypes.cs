@@ -64,7 +64,9 @@ namespace UnityEngine
 
 	public static class Time
 	{
-		public static float time { get; private set; }
+		// Summed in double, so that timers due on whole seconds fire on the frame they fall in.
+		static double now;
+		public static float time { get { return (float)now; } }
 		public static float deltaTime { get; private set; }
 		public static float unscaledDeltaTime { get; private set; }
 		public static int frameCount { get; private set; }
@@ -75,10 +77,10 @@ namespace UnityEngine
 			frameCount++;
 			unscaledDeltaTime = dt;
 			deltaTime = dt * timeScale;
-			time += deltaTime;
+			now += deltaTime;
 		}
 
-		internal static void Reset() { time = 0; deltaTime = 0; frameCount = 0; timeScale = 1; }
+		internal static void Reset() { now = 0; deltaTime = 0; frameCount = 0; timeScale = 1; }
 	}
 
 	public enum KeyCode { None, Escape }

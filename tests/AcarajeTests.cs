@@ -43,6 +43,8 @@ public class AcarajeTests
 		Assert.Contains("LabelPenaltyTime: Too many taps! Wait 3 s", play.Do("tap TouchScreen", "show"));
 		Assert.Contains("Wait 2 s", play.Do("wait 1.1", "show"));
 		Assert.Contains("Wait 1 s", play.Do("wait 1.1", "show"));
+		string restarted = play.Do("key Escape", "tap ScreenPause/ButtonRestart", "wait 0.3", "key Escape", "tap ScreenPause/ButtonRestart", "wait 5", "show");
+		Assert.Contains("LabelTime: 41", restarted);
 	}
 
 	[Fact]

@@ -42,6 +42,7 @@ public class CaribeuTests
 		var model = game.infoDishes[0];
 		foreach (InfoDish info in model.Skip(1))
 			play.Do(Drag(game, info.index, info.localPosition));
+		Assert.Contains("takes no touch", play.Do("drag " + game.ingredientesDrag[model[1].index].name + " 0 0"));
 		int wrong = Enumerable.Range(0, 6).First(id => model.All(i => i.index != id));
 		play.Do(Drag(game, wrong, Vector2.zero));
 		int points = 100 * (model.Count - 1) - 40;

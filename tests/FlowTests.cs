@@ -34,6 +34,8 @@ public class FlowTests
 		Assert.DoesNotContain("dois.", opened);
 		Assert.Contains("TextChef: Welcome to Ceará! Let's cook baião de dois.", play.Do("tap ButtonSkip", "show"));
 		Assert.Contains("TextPlayer: What goes in the pan?", play.Do("tap ButtonSkip", "wait 1", "show"));
+		play.Do("tap ButtonSkip", "tap ButtonSkip", "tap ButtonSkip", "wait 0.5");
+		Assert.Equal(0, Commands.Find("BalloonChef").transform.localScale.x);
 		Assert.Contains("Title: Baião de Dois", play.Do("tap ButtonSkipAll", "wait 0.6", "show"));
 		Assert.Contains("sound throw", play.Do("tap ButtonSkipTutorial", "wait 2.5"));
 	}

@@ -41,7 +41,10 @@ public class TucunareTests
 		float x = fish.position.x;
 		Assert.Equal(shown, play.Do("wait 2", "show"));
 		Assert.Equal(x, fish.position.x);
-		play.Do("tap ScreenPause/ButtonContinue");
+		play.Do("tap ScreenPause/ButtonContinue", "trigger TriggerRecycleFishes Fish 0");
+		Assert.False(fish.gameObject.activeSelf);
+		play.Do("wait 3");
+		Assert.True(fish.gameObject.activeSelf);
 		Assert.Contains("ScreenMissionFail", play.Do("wait 45", "show").Split('\n')[0]);
 	}
 }
