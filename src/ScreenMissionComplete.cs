@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public class ScreenMissionComplete : MonoBehaviour, IScreen
+public class ScreenMissionComplete : ScreenMissionEnd
 {
 	public UILabel labelDish, labelScore, labelHighscore, labelNewRecord;
 
@@ -14,31 +14,5 @@ public class ScreenMissionComplete : MonoBehaviour, IScreen
 		labelHighscore.text = string.Format(Localization.Get("Record"), highscore);
 		labelNewRecord.text = Localization.Get("NewRecord");
 		labelNewRecord.gameObject.SetActive(hasNewHighscore);
-	}
-
-	public void Show()
-	{
-		gameObject.SetActive(true);
-	}
-
-	public void Hide()
-	{
-		gameObject.SetActive(false);
-	}
-
-	public void Back()
-	{
-		ButtonMap();
-	}
-
-	public void ButtonRetry()
-	{
-		ScreenManager.Instance.Hide(this);
-		ScreenManager.Instance.currentMinigame.Restart();
-	}
-
-	public void ButtonMap()
-	{
-		ScreenManager.Instance.screenMap.ShowFromMinigame(this);
 	}
 }

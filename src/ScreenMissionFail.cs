@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public class ScreenMissionFail : MonoBehaviour, IScreen
+public class ScreenMissionFail : ScreenMissionEnd
 {
 	public UILabel labelScore, labelGoal, labelMessage;
 
@@ -12,31 +12,5 @@ public class ScreenMissionFail : MonoBehaviour, IScreen
 		labelScore.text = string.Format(Localization.Get("Score"), score);
 		labelGoal.text = string.Format(Localization.Get("Goal"), goal);
 		labelMessage.text = message;
-	}
-
-	public void Show()
-	{
-		gameObject.SetActive(true);
-	}
-
-	public void Hide()
-	{
-		gameObject.SetActive(false);
-	}
-
-	public void Back()
-	{
-		ButtonMap();
-	}
-
-	public void ButtonRetry()
-	{
-		ScreenManager.Instance.Hide(this);
-		ScreenManager.Instance.currentMinigame.Restart();
-	}
-
-	public void ButtonMap()
-	{
-		ScreenManager.Instance.screenMap.ShowFromMinigame(this);
 	}
 }
