@@ -146,6 +146,8 @@ public partial class MinigameAcaraje : MonoBehaviour, IMinigame, IScreen
         // Cancels the pending penalty countdown so it cannot fire after leaving the game.
         CancelInvoke("DecrementPenalty");
 
+        // StartTimer may still be pending from Restart's 1 s delay.
+        CancelInvoke("StartTimer");
         CancelInvoke("DecrementTime");
         SoundManager.StopSFXObject(audioTimer);
         ClosePenalty();

@@ -45,6 +45,8 @@ public class AcarajeTests
 		Assert.Contains("Wait 1 s", play.Do("wait 1.1", "show"));
 		string restarted = play.Do("key Escape", "tap ScreenPause/ButtonRestart", "wait 0.3", "key Escape", "tap ScreenPause/ButtonRestart", "wait 5", "show");
 		Assert.Contains("LabelTime: 41", restarted);
+		string left = play.Do("key Escape", "tap ScreenPause/ButtonRestart", "wait 0.3", "key Escape", "tap ScreenPause/ButtonMap", "wait 60", "show");
+		Assert.Contains("screens: ScreenMap\n", left);
 	}
 
 	[Fact]
