@@ -195,9 +195,8 @@ public partial class Dialogue : MonoBehaviour {
 					timeNextChar = Time.time + delay;
 				}
 				
-				// Typing ends only when indexChar lands exactly on the last index; a tag step that
-				// jumps past it would keep going.
-				if(indexChar == textoAtual.Length - 1) {
+				// Typing ends once this step has written the last character, a closing tag included.
+				if(indexChar + (k == 0 ? 1 : k) >= textoAtual.Length) {
 					addingChar = false;
 				} else if (k == 0) {
 					indexChar++;

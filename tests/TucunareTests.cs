@@ -36,14 +36,15 @@ public class TucunareTests
 	{
 		play.Do("mouse 900 500 down", "trigger Hook Fish 0", "wait 2.5", "mouse 900 500 up");
 		Assert.Empty(game.fishPositionHook.Cast<Transform>());
-		Transform fish = Commands.Find("Fish 0").transform;
 		string shown = play.Do("key Escape", "show");
+		// Taken and sent to the trigger while paused, so that no spawn changes which fish comes first.
+		Transform fish = Commands.Find("Fish 0").transform;
 		float x = fish.position.x;
 		Assert.Equal(shown, play.Do("wait 2", "show"));
 		Assert.Equal(x, fish.position.x);
-		play.Do("tap ScreenPause/ButtonContinue", "trigger TriggerRecycleFishes Fish 0");
+		play.Do("trigger TriggerRecycleFishes Fish 0");
 		Assert.False(fish.gameObject.activeSelf);
-		play.Do("wait 3");
+		play.Do("tap ScreenPause/ButtonContinue", "wait 3");
 		Assert.True(fish.gameObject.activeSelf);
 		Assert.Contains("ScreenMissionFail", play.Do("wait 45", "show").Split('\n')[0]);
 	}
