@@ -333,7 +333,7 @@ public partial class MinigameBaiaoDeDois : MonoBehaviour, IMinigame, IScreen
         if (!gameOver)
         {
             // The balloon gets the same flag, so it can show whether the coming item is correct.
-            bool item = Random.Range(0, 100) < probabilityCorrectItem ? true : false;
+            bool item = Random.Range(0, 100) < probabilityCorrectItem;
 
             int randomInt = 0;
 

@@ -183,7 +183,7 @@ public partial class MinigameBrigadeiro : MonoBehaviour, IMinigame, IScreen
 	
 	bool AlreadyCompleted()
 	{
-		return (highscore >= goal) ? true : false;
+		return highscore >= goal;
 	}
 	
 	public void ButtonCoco()

@@ -187,7 +187,7 @@ public partial class MinigameCaribeu : MonoBehaviour, IMinigame, IScreen
 	
 	bool AlreadyCompleted()
 	{
-		return (highscore >= goal) ? true : false;
+		return highscore >= goal;
 	}
 	
 	public void AddIngredient(DragIngredient ingredient)
@@ -213,7 +213,7 @@ public partial class MinigameCaribeu : MonoBehaviour, IMinigame, IScreen
 
 			// This is read before the high score is updated, so the result screen can tell a
 			// first-time completion from a repeat.
-			bool alreadyCompleted = (highscore >= goal) ? true : false;
+			bool alreadyCompleted = highscore >= goal;
 			bool newHighscore = false;
 			if(score > highscore)
 			{

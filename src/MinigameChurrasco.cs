@@ -143,7 +143,7 @@ public partial class MinigameChurrasco : MonoBehaviour, IMinigame, IScreen
 	
 	bool AlreadyCompleted()
 	{
-		return (highscore >= goal) ? true : false;
+		return highscore >= goal;
 	}
 
 	void EnableCut()
@@ -169,7 +169,7 @@ public partial class MinigameChurrasco : MonoBehaviour, IMinigame, IScreen
 			canCut = false;
 			gameOver = true;
 
-			bool alreadyCompleted = (highscore >= goal) ? true : false;
+			bool alreadyCompleted = highscore >= goal;
 			bool newHighscore = false;
 			if(score > highscore)
 			{

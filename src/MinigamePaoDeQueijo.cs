@@ -224,7 +224,7 @@ public partial class MinigamePaoDeQueijo : MonoBehaviour, IMinigame, IScreen
 	
 	bool AlreadyCompleted()
 	{
-		return (highscore >= goal) ? true : false;
+		return highscore >= goal;
 	}
 	
 	void StartTimer()
@@ -252,7 +252,7 @@ public partial class MinigamePaoDeQueijo : MonoBehaviour, IMinigame, IScreen
 		{
 			StopAllCoroutines();
 			gameOver = true;
-			bool alreadyCompleted = (highscore >= goal) ? true : false;
+			bool alreadyCompleted = highscore >= goal;
 			bool newHighscore = false;
 			if(score > highscore)
 			{
