@@ -359,7 +359,7 @@ public partial class MinigameBaiaoDeDois : MonoBehaviour, IMinigame, IScreen
             launchPower = lauchesPower[Random.Range(0, lauchesPower.Length)];
 
             Rigidbody rigid2d = newItem.GetComponent<Rigidbody>();
-            rigid2d.velocity = new Vector2(launchPower.x, launchPower.y);
+            rigid2d.velocity = launchPower;
             rigid2d.AddTorque(0, 0, Random.Range(0, -5), ForceMode.Impulse);
 
             SoundManager.PlaySFX("throw");

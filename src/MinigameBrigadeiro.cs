@@ -177,7 +177,7 @@ public partial class MinigameBrigadeiro : MonoBehaviour, IMinigame, IScreen
 		}
 		
 		// The first candy on the belt is the one the topping buttons act on.
-		doceAtual = doces[0].GetComponent<Doce>();
+		doceAtual = doces[0];
 		idDoceAtual = intDoces[0];
 	}
 	

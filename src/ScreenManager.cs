@@ -99,7 +99,7 @@ public class ScreenManager : MonoBehaviour {
 
 		instance = this;
 
-		screenAspect = (float)Screen.width/(float)Screen.height;
+		screenAspect = (float)Screen.width/Screen.height;
 		// Scale relative to 16:9, e.g. 1920x1080 gives 1.0 and 4:3 gives 1.333/1.778 ≈ 0.75.
 		scaleValue = screenAspect / (1.77777f);
 
