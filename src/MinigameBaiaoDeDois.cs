@@ -333,17 +333,17 @@ public partial class MinigameBaiaoDeDois : MonoBehaviour, IMinigame, IScreen
         if (!gameOver)
         {
             // The balloon gets the same flag, so it can show whether the coming item is correct.
-            bool item = Random.Range(0, 100) < probabilityCorrectItem;
+            bool correct = Random.Range(0, 100) < probabilityCorrectItem;
 
             int randomInt = 0;
 
 
             Transform balloon = balloonChefBaiao.Spawn(balloonParent, Vector3.zero);
-            balloon.GetComponent<BalloonChefBaiao>().SetDepthTextAndAnimate(currentDepth, item);
+            balloon.GetComponent<BalloonChefBaiao>().SetDepthTextAndAnimate(currentDepth, correct);
             balloon.gameObject.SetActive(true);
 
 
-            if (item)
+            if (correct)
                 randomInt = Random.Range(0, qtyCorrectItems);
             else
                 randomInt = Random.Range(qtyCorrectItems, qtyItems);
@@ -358,9 +358,9 @@ public partial class MinigameBaiaoDeDois : MonoBehaviour, IMinigame, IScreen
                 
             launchPower = lauchesPower[Random.Range(0, lauchesPower.Length)];
 
-            Rigidbody rigid2d = newItem.GetComponent<Rigidbody>();
-            rigid2d.velocity = launchPower;
-            rigid2d.AddTorque(0, 0, Random.Range(0, -5), ForceMode.Impulse);
+            Rigidbody itemRigidbody = newItem.GetComponent<Rigidbody>();
+            itemRigidbody.velocity = launchPower;
+            itemRigidbody.AddTorque(0, 0, Random.Range(0, -5), ForceMode.Impulse);
 
             SoundManager.PlaySFX("throw");
 

@@ -203,16 +203,16 @@ public partial class MinigameTucunare : MonoBehaviour, IMinigame, IScreen {
     	    SoundManager.StopSFXObject(audioFishingRod);
 		    gameOver = true;
 		    bool hadBeenCompleted = highscore >= goal;
-		    bool firstTimeCompleted = false;
+		    bool newHighscore = false;
 		    // Only a strictly higher score is saved; a tie leaves the stored value and the flag
 		    // unchanged.
 		    if(score > highscore) {
-			    firstTimeCompleted = true;
+			    newHighscore = true;
 			    highscore = score;
 			    PlayerPrefs.SetInt("HighscoreTucunare", highscore);
 		    }
 		    if(score >= goal) {
-		        ScreenManager.Instance.screenMissionComplete.Set(minigameId, score, highscore, hadBeenCompleted, firstTimeCompleted);
+		        ScreenManager.Instance.screenMissionComplete.Set(minigameId, score, highscore, hadBeenCompleted, newHighscore);
 			    ScreenManager.Instance.ShowUpon(ScreenManager.Instance.screenMissionComplete);
 		    } else {
 	    		ScreenManager.Instance.screenMissionFail.Set(score, goal, string.Empty);
