@@ -377,12 +377,12 @@ public partial class MinigamePaoDeQueijo : MonoBehaviour, IMinigame, IScreen
 	{
 		progressBake = 0f;
 
-		// Recicla os pÃ£es de queijo que foram entregues
+		// Recicla os pães de queijo que foram entregues
 		for(int i = 0; i < paesDeQueijo[index].Count; i++)
 		{
 			paesDeQueijo[index][i].Recycle<PaoDeQueijo>();
 		}
-		// Remove os pÃ£es da lista de pÃ£es de queijo no forno
+		// Remove os pães da lista de pães de queijo no forno
 		paesDeQueijo[index] = new List<PaoDeQueijo>();
 		qtyPaesDeQueijo[index] = 0;
 
@@ -410,7 +410,7 @@ public partial class MinigamePaoDeQueijo : MonoBehaviour, IMinigame, IScreen
 			paesDeQueijo[indexPreparing].Add(pao);
 			currentSpawnPos+=distanceBetween;
 
-			// Da uma leve desalinhada nos pÃ£es pra ficar mais natural
+			// Da uma leve desalinhada nos pães pra ficar mais natural
 			if(qtyPaesDeQueijo[indexPreparing] == 5)
 			{
 				currentSpawnPos = initialPos+15;
